@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The Start and Update hooks are empty, so the component has no behaviour.
+/// </summary>
+public class fire : MonoBehaviour
+{
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+       
+    }
+
+   
+}
