@@ -8,13 +8,7 @@ public class mnu : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Both lookups return the same button; only btn is wired.
-        Button btn = playbutton.GetComponent<Button>();
-        Button btn1 = playbutton.GetComponent<Button>();
-
-
-
-        btn.onClick.AddListener(TaskOnClick);
+        playbutton.onClick.AddListener(TaskOnClick);
     }
 
     void TaskOnClick()
