@@ -1,5 +1,7 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;public class walk : MonoBehaviour
+using UnityEngine.SceneManagement;
+
+public class walk : MonoBehaviour
 {
     Animator anim;
     private float h;
