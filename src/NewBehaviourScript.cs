@@ -42,9 +42,7 @@ public class NewBehaviourScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Text text = txt.GetComponent<Text>();
-
-        text.text = honeybar.ToString();
+        txt.text = honeybar.ToString();
         h = Input.GetAxis("Horizontal");
         v = Input.GetAxis("Vertical");
         // Both axes are negated, so pushing right moves along negative x and pushing up along
@@ -69,8 +67,8 @@ public class NewBehaviourScript : MonoBehaviour
         if (Input.GetKey(KeyCode.LeftControl))
         {
             // Spawns one projectile every frame Left Control is held, not once per press.
-            Rigidbody bol = Instantiate(rigidB, transform.position, transform.rotation);
-            bol.velocity = transform.forward * 1.0f;
+            Rigidbody projectile = Instantiate(rigidB, transform.position, transform.rotation);
+            projectile.velocity = transform.forward * 1.0f;
         }
 
 
